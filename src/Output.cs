@@ -22,7 +22,7 @@ public class Output : MonoBehaviour
         /*Easy     */{25,50,75,125,250,300,350,450,550,600,800,1000,1100,1250,1400,1600,2000,2100,2400,2800},
         /*Medium   */{50,100,150,250,500,600,750,900,1100,1200,1600,2000,2200,2500,2800,3200,3900,4200,4900,5700},
         /*Hard     */{75,150,225,375,750,900,1100,1400,1600,1900,2400,3000,3400,3800,4300,4800,5900,6300,7300,8500},
-        /*Deadly   */{100,200,400,500,1100,1400,1800,2100,2400,2800,3600,4500,5100,5700,6400,7200,8800,9500,10900,12700}
+        /*Deadly   */{100,200,400,500,1100,1400,1700,2100,2400,2800,3600,4500,5100,5700,6400,7200,8800,9500,10900,12700}
     };
     /* GUI updates */
     public TMP_Text easy;
@@ -120,9 +120,9 @@ public class Output : MonoBehaviour
 
         // More than five players lowers the multiplier a step; 4 becomes 3.5 and is then set to 3.
         if (Global.playerCount > 5) { xpMult -= 0.5f; if (xpMult == 3.5) { xpMult = 3; } }
-        // Fewer than three players raises it; 4 becomes 4.5 and is then set to 5. With no monsters
-        // 0 becomes 0.5.
-        if (Global.playerCount < 3) { xpMult += 0.5f; if (xpMult == 4.5) { xpMult = 5; } }
+        // Fewer than three players raises it; 3 becomes 3.5 and is then set to 4, 4 becomes 4.5 and
+        // is then set to 5. With no monsters 0 becomes 0.5.
+        if (Global.playerCount < 3) { xpMult += 0.5f; if (xpMult == 3.5) { xpMult = 4; } else if (xpMult == 4.5) { xpMult = 5; } }
 
 
             // Truncates toward zero; 1.5 times 75 XP gives 112.
