@@ -86,8 +86,8 @@ public class MonsterController : MonoBehaviour
 
     public void XP_Changed(string inXP)
     {
-        // Throws on text that is not an integer, including an empty field.
-        xp = int.Parse(inXP);
+        // Text that is not an integer, including an empty field, counts as 0 XP.
+        int.TryParse(inXP, out xp);
 
         count_changed(countOld);
     }
@@ -178,7 +178,8 @@ public class MonsterController : MonoBehaviour
         note = mon.noteStr;
         countDD.value = mon.count;
 
-        if (mon.cr == 0.25) { crDD.value = 0; }
+        // An untouched row's rating of 0 counts as 0.25, so it takes slot 0 too.
+        if (mon.cr == 0.25 || mon.cr == 0) { crDD.value = 0; }
         else if (mon.cr == 0.5) { crDD.value = 1; }
         else if(mon.cr == 0.75) { crDD.value = 2; }
         else { crDD.value = (int)mon.cr + 2;}

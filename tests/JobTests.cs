@@ -55,12 +55,14 @@ public class JobTests
         string folder = Example.NewFolder();
         Example.Run(folder, "players 4", "level 3", "name 1 Goblin", "xp 1 50", "count 1 2", "note 1 boss", "file enc.xml", "save");
 
-        string output = Example.Run(folder, "file", "save", "file enc.xml", "load");
+        string output = Example.Run(folder, "file", "save", "file enc.xml", "load", "name 2 Orc");
         Assert.DoesNotContain("Exception", output);
         Assert.Equal(2, Directory.GetFiles(folder).Length);
         string screen = Example.LastScreen(output);
         Assert.Contains("easy 300 xp, medium 600 xp, hard 900 xp, deadly 1600 xp", screen);
         Assert.Contains("Total 100 xp, multiplier 1.5, adjusted 150 xp, CR 0.5: Easy", screen);
         Assert.Contains("Monster1: Goblin, 50 xp, CR slot 0, count 2, note boss", screen);
+        // A row the file left untouched, rating 0, takes the 1/4 slot.
+        Assert.Contains("Monster2: Orc, 0 xp, CR slot 0,", screen);
     }
 }

@@ -46,12 +46,12 @@ namespace Assets
         public static List<MonsterDB> loadMons(string fileName = "")
         {
             var serializer = new XmlSerializer(typeof(List<MonsterDB>));
-            var stream = new FileStream(fileName, FileMode.Open);
+            using var stream = new FileStream(fileName, FileMode.Open);
             // DTDs are refused and no external resolver is used, so reading never fetches outside
             // content.
             var reader = XmlReader.Create(stream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null });
             var result = serializer.Deserialize(reader) as List<MonsterDB>;
-            // An exception during parsing skips this Close and leaves the file open.
+            // The using closes the file also when parsing throws.
             stream.Close();
             return result;
         }
@@ -64,7 +64,7 @@ namespace Assets
         {
             if (string.IsNullOrEmpty(fileName)) { return; }
             var serializer = new XmlSerializer(typeof(Encounter));
-            var stream = new FileStream(fileName, FileMode.Open);
+            using var stream = new FileStream(fileName, FileMode.Open);
             var reader = XmlReader.Create(stream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null });
             // Replaces the whole encounter object, so the row count is whatever the file held.
             encounter = serializer.Deserialize(reader) as Encounter;
