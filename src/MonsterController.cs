@@ -106,7 +106,7 @@ public class MonsterController : MonoBehaviour
 
         Global.totalXP += outXp - xpOld;
         Global.totalCount += count - countOld;
-        Global.totatCR += outCr - crOld;
+        Global.totalCR += outCr - crOld;
 
         // These remembered values are what the next call subtracts, so they must be set after the
         // global update.

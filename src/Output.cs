@@ -131,7 +131,7 @@ public class Output : MonoBehaviour
         Multi.text = xpMult.ToString();
         TotExp.text = string.Format("{0} xp", Global.totalXP);
 
-        CR.text = string.Format("{0}", Global.totatCR);
+        CR.text = string.Format("{0}", Global.totalCR);
     }
 
     public void CalcPlayers()

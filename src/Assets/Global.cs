@@ -21,7 +21,7 @@ namespace Assets
         /// <summary>
         /// Sum of every row's count times rating, leaving out excluded rows.
         /// </summary>
-        public static double totatCR = 0;
+        public static double totalCR = 0;
         public static List<MonsterDB> monList = new List<MonsterDB>();
         public static Encounter encounter = new Encounter();
 
