@@ -61,8 +61,8 @@ public class MonsterController : MonoBehaviour
     {
         monNameIF.text = MonDropdown.options[value].text;
         // Yields null when no library entry has this exact name, and loadInMon then throws on it.
-        MonsterDB tmp = Global.monList.FirstOrDefault(o => o.nameStr == monNameIF.text);
-        loadInMon(tmp);
+        MonsterDB monster = Global.monList.FirstOrDefault(o => o.nameStr == monNameIF.text);
+        loadInMon(monster);
     }
 
     public void checkInclude(bool input)

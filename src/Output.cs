@@ -95,18 +95,15 @@ public class Output : MonoBehaviour
             case 1: xpMult = 1; break;
             case 2: xpMult = 1.5f; break;
             default:
-                int tmp = Global.totalCount;
-                switch (tmp)
+                switch (Global.totalCount)
                 {
                     case (>= 3 and <= 6): xpMult = 2; break;
                     default:
-                        tmp = Global.totalCount;
-                        switch (tmp)
+                        switch (Global.totalCount)
                         {
                             case (>= 7 and <= 10): xpMult = 2.5f; break;
                             default:
-                                tmp = Global.totalCount;
-                                switch (tmp)
+                                switch (Global.totalCount)
                                 {
                                     case (>= 11 and <= 14): xpMult = 3; break;
                                     default:
@@ -157,27 +154,24 @@ public class Output : MonoBehaviour
     /// </summary>
     public void CalcOutput()
     {
-        int tmp = totalOutXP;
-        if (tmp < pMed) { ER.text = "Easy"; }
-        else if (tmp < pHard) { ER.text = "Medium"; }
-        else if (tmp < pDeadly) { ER.text = "Hard"; }
+        if (totalOutXP < pMed) { ER.text = "Easy"; }
+        else if (totalOutXP < pHard) { ER.text = "Medium"; }
+        else if (totalOutXP < pDeadly) { ER.text = "Hard"; }
         else { ER.text = "Deadly"; }
     }
 
     public void SaveEncounter()
     {
-        string tmp = Application.dataPath + "/../" + fileName.text;
         // An empty file name saves nothing.
         if (string.IsNullOrEmpty(fileName.text)) { return; }
-        Global.save(Global.encounter, tmp); 
+        Global.save(Global.encounter, Application.dataPath + "/../" + fileName.text); 
     }
 
     public void LoadEn()
     {
-        string tmp = Application.dataPath + "/../" + fileName.text;
         // With an empty name nothing is loaded, and the panels are refilled from the current
         // encounter.
-        if (!string.IsNullOrEmpty(fileName.text)) { Global.loadEncounter(tmp); }
+        if (!string.IsNullOrEmpty(fileName.text)) { Global.loadEncounter(Application.dataPath + "/../" + fileName.text); }
         PlayerInfo playerInfo = (GameObject.Find("Player info").GetComponent(typeof(PlayerInfo)) as PlayerInfo);
         // Dropdowns are zero-based, so a party of 4 selects slot 3.
         playerInfo.playerCountDD.value = Global.encounter.pCount - 1;
@@ -187,14 +181,14 @@ public class Output : MonoBehaviour
         playerInfo.updateCount(Global.encounter.pCount - 1);
         playerInfo.updateLevel(Global.encounter.lvl - 1);
 
-        int tmp2 = 1;
+        int monsterNumber = 1;
         foreach (var en in Global.encounter.enList)
         {
             // Relies on scene objects named Monster1 to Monster8 under Monster Info, in list
             // order.
-            MonsterController monster =  (GameObject.Find("Monster Info/Monster" + tmp2.ToString()).GetComponent(typeof(MonsterController)) as MonsterController);
+            MonsterController monster =  (GameObject.Find("Monster Info/Monster" + monsterNumber.ToString()).GetComponent(typeof(MonsterController)) as MonsterController);
             monster.loadInMon(en);
-            tmp2++;
+            monsterNumber++;
         }
         
     }
