@@ -46,7 +46,6 @@ public class MonsterController : MonoBehaviour
 
     public void FilterDropdown(string input)
     {
-        input.ToLowerInvariant();
         // Case-insensitive substring match; an empty input keeps every option.
         MonDropdown.options = Global.dropdownOptions.FindAll(option => option.text.ToLowerInvariant().Contains(input.ToLowerInvariant()));
         // Typing in the filter box also becomes the row's monster name.

@@ -56,7 +56,7 @@ public class Output : MonoBehaviour
         Global.dropdownOptions = new List<TMP_Dropdown.OptionData>();
         foreach (var item in Global.monList)
         {
-            Global.dropdownOptions.Add(new TMP_Dropdown.OptionData(item.nameStr)); ;
+            Global.dropdownOptions.Add(new TMP_Dropdown.OptionData(item.nameStr));
         }
 
         Debug.Log("Loaded");
@@ -122,8 +122,8 @@ public class Output : MonoBehaviour
         if (Global.playerCount < 3) { xpMult += 0.5f; if (xpMult == 3.5) { xpMult = 4; } else if (xpMult == 4.5) { xpMult = 5; } }
 
 
-            // Truncates toward zero; 1.5 times 75 XP gives 112.
-            totalOutXP = (int)(xpMult * Global.totalXP);
+        // Truncates toward zero; 1.5 times 75 XP gives 112.
+        totalOutXP = (int)(xpMult * Global.totalXP);
         EXp.text = string.Format("{0} xp", totalOutXP);
         Multi.text = xpMult.ToString();
         TotExp.text = string.Format("{0} xp", Global.totalXP);

@@ -36,7 +36,7 @@ namespace Assets
         /// </summary>
         public static void save(object item, string fileName)
         {
-           var serializer = new XmlSerializer(item.GetType());
+            var serializer = new XmlSerializer(item.GetType());
             var writer = new StreamWriter(fileName);
             serializer.Serialize(writer.BaseStream, item);
             writer.Close();
